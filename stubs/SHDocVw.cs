@@ -31,14 +31,13 @@ namespace SHDocVw {
 	public class WebBrowserClass : WebBrowser {
 		// The windows open now, in the order they opened.
 		internal static List<WebBrowserClass> s_open = new List<WebBrowserClass>();
-		private static int s_lastHwnd = 0;
 
 		public WebBrowserClass() : this("iexplore.exe") {
 		}
 
 		public WebBrowserClass(string exeName) {
 			FullName = Path.Combine(Path.DirectorySeparatorChar + "Program Files", exeName);
-			HWND = ++s_lastHwnd;
+			HWND = Win32.WindowSystem.Open(this);
 			s_open.Add(this);
 		}
 
@@ -74,6 +73,7 @@ namespace SHDocVw {
 		/// </summary>
 		public void Quit() {
 			s_open.Remove(this);
+			Win32.WindowSystem.Close(HWND);
 			Raise(OnQuit, new object[0]);
 		}
 

@@ -144,7 +144,7 @@ namespace CaptureIe.InternetExplorer {
 			// C". The file name is the 14-digit timestamp, an underscore, then the title.
 			title = System.Text.RegularExpressions.Regex.Replace(title, @"[\\/:*?""<>|]", " ");
 			// ビットマップ出力
-			bmp.Save(outputPath + @"\" + fileName + "_" + title + "." + imageFileExtension, formatFlg);
+			bmp.Save(outputPath + System.IO.Path.DirectorySeparatorChar + fileName + "_" + title + "." + imageFileExtension, formatFlg);
 		}
 
 		/// 
@@ -182,7 +182,7 @@ namespace CaptureIe.InternetExplorer {
 			}
 
 			// ビットマップ出力
-			bmp.Save(outputPath + @"\" + fileName + "." + imageFileExtension, formatFlg);
+			bmp.Save(outputPath + System.IO.Path.DirectorySeparatorChar + fileName + "." + imageFileExtension, formatFlg);
 		}
 
 
