@@ -157,7 +157,10 @@ namespace CaptureIe.InternetExplorer {
 		/// 
 		/// ビットマップデータ
 		public Bitmap Capture() {
-			return null;
+			// アタッチしたブラウザで表示中のドキュメントとウィンドウハンドルでキャプチャする
+			mshtml.IHTMLDocument2 doc = m_browser.Document as mshtml.IHTMLDocument2;
+			m_hwnd = m_browser.HWND;
+			return Capture(ref doc);
 		}
 
 		/// 
