@@ -64,8 +64,9 @@ namespace CaptureIe.Tests {
 			mshtml.IHTMLDocument2 doc = (mshtml.IHTMLDocument2)ie.Document;
 			global::CaptureIe.InternetExplorer.Browser browser = new global::CaptureIe.InternetExplorer.Browser();
 			browser.m_hwnd = ie.HWND;
-			Page.AssertCaptured(browser.Capture(ref doc), 997, 597, 300);
+			System.Drawing.Bitmap capture = browser.Capture(ref doc);
 			ie.Quit();
+			Page.AssertCaptured(capture, 997, 597, 300);
 		}
 	}
 }

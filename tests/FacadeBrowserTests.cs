@@ -40,10 +40,10 @@ namespace CaptureIe.Tests {
 			System.IO.File.WriteAllText(Path.Combine(m_dir, "cap99.png"), "");
 			SHDocVw.WebBrowserClass ie = OpenIe(1000, 1500);
 			new FacadeBrowser().CaptureAndSave(m_dir, "png");
+			ie.Quit();
 			using (Image image = Image.FromFile(Path.Combine(m_dir, "00013.png"))) {
 				Page.AssertCaptured(image, 997, 1497, 1500);
 			}
-			ie.Quit();
 		}
 
 		[Fact]
