@@ -22,7 +22,6 @@ namespace Win32 {
 		}
 
 		public int Handle;
-		public int Dc;
 		public string ClassName;
 		public Window Parent;
 		public List<Window> Children = new List<Window>();
@@ -43,21 +42,32 @@ namespace Win32 {
 		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
 		private delegate IntPtr GetDCCallback(IntPtr hWnd);
 		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		private delegate int ReleaseDCCallback(IntPtr hWnd, IntPtr hDC);
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
 		private delegate bool BitBltCallback(IntPtr hdcDest, int xDest, int yDest, int wDest, int hDest,
 			IntPtr hdcSource, int xSrc, int ySrc, int rasterOp);
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		private delegate bool DeleteObjectCallback(IntPtr hObject);
 
 		[DllImport("win32shim")]
 		private static extern void win32shim_register(GetWindowCallback getWindow, FindWindowExCallback findWindowEx,
-			GetClassNameCallback getClassName, GetDCCallback getDC, BitBltCallback bitBlt);
+			GetClassNameCallback getClassName, GetDCCallback getDC, ReleaseDCCallback releaseDC, BitBltCallback bitBlt,
+			DeleteObjectCallback deleteObject);
+
+		// Under Mono an HBITMAP from Bitmap.GetHbitmap is a libgdiplus image of its own.
+		[DllImport("gdiplus.dll")]
+		private static extern int GdipDisposeImage(IntPtr image);
 
 		// Held here so that the callbacks the shim keeps are never collected.
 		private static GetWindowCallback s_getWindow = GetWindow;
 		private static FindWindowExCallback s_findWindowEx = FindWindowEx;
 		private static GetClassNameCallback s_getClassName = GetClassName;
 		private static GetDCCallback s_getDC = GetDC;
+		private static ReleaseDCCallback s_releaseDC = ReleaseDC;
 		private static BitBltCallback s_bitBlt = BitBlt;
+		private static DeleteObjectCallback s_deleteObject = DeleteObject;
 
-		// Windows and device contexts by handle.
+		// Windows, and device contexts from GetDC until ReleaseDC, by handle.
 		private static Dictionary<int, Window> s_windows = new Dictionary<int, Window>();
 		private static Dictionary<int, Window> s_dcs = new Dictionary<int, Window>();
 		private static int s_lastHandle = 0;
@@ -68,7 +78,7 @@ namespace Win32 {
 
 		// A method of its own: Mono binds the shim when the calling method is compiled.
 		private static void Register() {
-			win32shim_register(s_getWindow, s_findWindowEx, s_getClassName, s_getDC, s_bitBlt);
+			win32shim_register(s_getWindow, s_findWindowEx, s_getClassName, s_getDC, s_releaseDC, s_bitBlt, s_deleteObject);
 		}
 
 		/// <summary>
@@ -89,7 +99,6 @@ namespace Win32 {
 		public static void Close(int hwnd) {
 			Window window = s_windows[hwnd];
 			s_windows.Remove(hwnd);
-			s_dcs.Remove(window.Dc);
 			foreach (Window child in window.Children) {
 				Close(child.Handle);
 			}
@@ -167,13 +176,28 @@ namespace Win32 {
 				if(window == null) {
 					return IntPtr.Zero;
 				}
-				if(window.Dc == 0) {
-					window.Dc = ++s_lastHandle;
-					s_dcs[window.Dc] = window;
-				}
-				return new IntPtr(window.Dc);
+				int dc = ++s_lastHandle;
+				s_dcs[dc] = window;
+				return new IntPtr(dc);
 			} catch (Exception) {
 				return IntPtr.Zero;
+			}
+		}
+
+		private static int ReleaseDC(IntPtr hWnd, IntPtr hDC) {
+			try {
+				Window window = Find(s_dcs, hDC);
+				return window != null && window == Find(s_windows, hWnd) && s_dcs.Remove(hDC.ToInt32()) ? 1 : 0;
+			} catch (Exception) {
+				return 0;
+			}
+		}
+
+		private static bool DeleteObject(IntPtr hObject) {
+			try {
+				return GdipDisposeImage(hObject) == 0;
+			} catch (Exception) {
+				return false;
 			}
 		}
 

@@ -7,22 +7,29 @@ typedef void *(*GetWindowFn)(void *hWnd, int uCmd);
 typedef void *(*FindWindowExFn)(void *parent, void *next, const char *className, void *windowTitle);
 typedef int (*GetClassNameFn)(int hWnd, char *className, int maxCount);
 typedef void *(*GetDCFn)(void *hWnd);
+typedef int (*ReleaseDCFn)(void *hWnd, void *hDC);
 typedef int (*BitBltFn)(void *hdcDest, int xDest, int yDest, int wDest, int hDest,
 	void *hdcSource, int xSrc, int ySrc, int rasterOp);
+typedef int (*DeleteObjectFn)(void *hObject);
 
 static GetWindowFn s_getWindow;
 static FindWindowExFn s_findWindowEx;
 static GetClassNameFn s_getClassName;
 static GetDCFn s_getDC;
+static ReleaseDCFn s_releaseDC;
 static BitBltFn s_bitBlt;
+static DeleteObjectFn s_deleteObject;
 
 void win32shim_register(GetWindowFn getWindow, FindWindowExFn findWindowEx,
-	GetClassNameFn getClassName, GetDCFn getDC, BitBltFn bitBlt) {
+	GetClassNameFn getClassName, GetDCFn getDC, ReleaseDCFn releaseDC, BitBltFn bitBlt,
+	DeleteObjectFn deleteObject) {
 	s_getWindow = getWindow;
 	s_findWindowEx = findWindowEx;
 	s_getClassName = getClassName;
 	s_getDC = getDC;
+	s_releaseDC = releaseDC;
 	s_bitBlt = bitBlt;
+	s_deleteObject = deleteObject;
 }
 
 void *GetWindow(void *hWnd, int uCmd) {
@@ -41,7 +48,15 @@ void *GetDC(void *hWnd) {
 	return s_getDC(hWnd);
 }
 
+int ReleaseDC(void *hWnd, void *hDC) {
+	return s_releaseDC(hWnd, hDC);
+}
+
 int BitBlt(void *hdcDest, int xDest, int yDest, int wDest, int hDest,
 	void *hdcSource, int xSrc, int ySrc, int rasterOp) {
 	return s_bitBlt(hdcDest, xDest, yDest, wDest, hDest, hdcSource, xSrc, ySrc, rasterOp);
+}
+
+int DeleteObject(void *hObject) {
+	return s_deleteObject(hObject);
 }

@@ -68,5 +68,27 @@ namespace CaptureIe.Tests {
 			ie.Quit();
 			Page.AssertCaptured(capture, 997, 597, 300);
 		}
+
+		[Fact]
+		public void CapturesReleaseTheDcAndTheBitmapOfEachTile() {
+			// The stand-in window system keeps each DC that GetDC gives until ReleaseDC.
+			System.Collections.IDictionary dcs = (System.Collections.IDictionary)typeof(SHDocVw.WebBrowserClass).Assembly.GetType("Win32.WindowSystem").GetField("s_dcs", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+			int open = dcs.Count;
+			mshtml.IHTMLDocument2 doc = (mshtml.IHTMLDocument2)m_ie.Document;
+			global::CaptureIe.InternetExplorer.Browser browser = new global::CaptureIe.InternetExplorer.Browser();
+			browser.m_hwnd = m_ie.HWND;
+			browser.Capture(ref doc).Dispose();
+			Assert.Equal(open, dcs.Count);
+			// Each of the page's six tiles makes an 800 x 600 bitmap handle of almost 2 MB.
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+			long before = System.Diagnostics.Process.GetCurrentProcess().WorkingSet64;
+			for(int i = 0;i < 10;i++) {
+				browser.Capture(ref doc).Dispose();
+			}
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+			Assert.InRange(System.Diagnostics.Process.GetCurrentProcess().WorkingSet64 - before, long.MinValue, 40L << 20);
+		}
 	}
 }

@@ -117,6 +117,23 @@ namespace CaptureIe.InternetExplorer {
 		/// デバイスコンテキストのハンドル
 		[DllImport("user32.dll")]
 		public static extern IntPtr GetDC(IntPtr ptr);
+
+		/// 
+		/// GetDCで取得したデバイスコンテキストを解放する
+		/// 
+		/// ウィンドウのハンドル
+		/// デバイスコンテキストのハンドル
+		/// 解放できたら1
+		[DllImport("user32.dll")]
+		public static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
+
+		/// 
+		/// GDIオブジェクト（GetHbitmapで作成したビットマップ）を削除する
+		/// 
+		/// オブジェクトのハンドル
+		/// 削除できたか
+		[DllImport("gdi32.dll")]
+		public static extern bool DeleteObject(IntPtr hObject);
 		#endregion
 
 		#region メソッド
@@ -283,11 +300,14 @@ namespace CaptureIe.InternetExplorer {
 
 					// Copies the visible client area of the page window into view at its origin.
 					BitBlt(dc, 0, 0, clientWidth, clientHeight, sDC, 0, 0, 13369376);
+					ReleaseDC(hwndChild, sDC);
 					gScreen.ReleaseHdc(dc);
 					gScreen.Flush();
 					// FromHbitmap makes a separate bitmap from the handle, so the next BitBlt into
-					// view leaves this image unchanged.
-					image = System.Drawing.Image.FromHbitmap(view.GetHbitmap());
+					// view leaves this image unchanged, and the handle can be deleted at once.
+					IntPtr hBitmap = view.GetHbitmap();
+					image = System.Drawing.Image.FromHbitmap(hBitmap);
+					DeleteObject(hBitmap);
 					// Drawing at -3,-3 onto a canvas 3 px smaller drops the top 3 rows and the
 					// left 3 columns. An 800 x 600 view gives a 797 x 597 tile. The 5 px step
 					// overlap still covers those lost edges: tile 0 spans rows 0 to 596 and tile 1
