@@ -322,6 +322,10 @@ namespace CaptureIe.InternetExplorer {
 					// + 3, offsetTop + 3) lands at (offsetLeft, offsetTop). The whole image
 					// therefore sits 3 px up and to the left of the page.
 					gWork.DrawImage(bmp, offsetLeft, offsetTop);
+					gBMP.Dispose();
+					bmp.Dispose();
+					image.Dispose();
+					gScreen.Dispose();
 				}
 			}
 

@@ -40,6 +40,7 @@ namespace CaptureIe.InternetExplorer {
 			} else {
 				// ファイルに出力
 				SaveImage(bmp, outputPath, imageFileExtension, doc.title);
+				bmp.Dispose();
 			}
 		}
 
@@ -54,6 +55,7 @@ namespace CaptureIe.InternetExplorer {
 			} else {
 				// ファイルに出力
 				SaveImage(bmp, outputPath, imageFileExtension);
+				bmp.Dispose();
 			}
 
 		}
@@ -95,6 +97,7 @@ namespace CaptureIe.InternetExplorer {
 			Bitmap bmp = m_browser.Capture();
 			// ファイルに出力
 			SaveImage(bmp, m_outputPath, m_imageFileExtension);
+			bmp.Dispose();
 		}
 
 		/// 
@@ -199,6 +202,7 @@ namespace CaptureIe.InternetExplorer {
 			Bitmap bmp = m_browser.Capture();
 			// ファイルに出力
 			SaveImage(bmp, m_outputPath, m_imageFileExtension);
+			bmp.Dispose();
 		}
 	}
 }
