@@ -268,16 +268,18 @@ namespace CaptureIe.InternetExplorer {
 				}
 			}
 			// This pass scrolls down the page once to count the tiles. Steps are clientHeight - 5,
-			// so neighbouring tiles overlap by 5 px. Example: clientHeight 600 and scrollHeight
-			// 1500 give scrollTop 0, 595 and 1190, leaving pageCount at 3.
-			while(pageCount * clientHeight < scrollHeight) {
+			// so neighbouring tiles overlap by 5 px, and tile n ends at (clientHeight - 5) * n +
+			// clientHeight: another is taken while the last one ends above the page's end.
+			// Example: clientHeight 600 and scrollHeight 1500 give scrollTop 0, 595 and 1190,
+			// leaving pageCount at 3; scrollHeight 1200 gives the same three.
+			while((clientHeight - 5) * pageCount + 5 < scrollHeight) {
 				myDoc.body.setAttribute("scrollTop", (clientHeight - 5) * pageCount, 0);
 				pageCount += 1;
 			}
 			// pageCount becomes the index of the last tile, which is 2 in that example.
 			pageCount -= 1;
-			// Columns overlap in the same way, with steps of clientWidth - 5.
-			for(int w = 0;w * clientWidth < scrollWidth;w++) {
+			// Columns overlap and are counted in the same way, with steps of clientWidth - 5.
+			for(int w = 0;(clientWidth - 5) * w + 5 < scrollWidth;w++) {
 				myDoc.body.setAttribute("scrollLeft", (clientWidth - 5) * w, 0);
 				// The position is read back rather than computed, because the browser clamps
 				// scrolling at the page end. Example: scrollWidth 1000 and clientWidth 800 ask for
