@@ -35,8 +35,9 @@ namespace CaptureIe.File {
 			// 最大値
 			int maxFileName = 0;
 
-			// Only base names made wholly of digits count: "00012.png" gives 12 and "cap1.png" is
-			// skipped. When nothing qualifies the result is 0, so the next file becomes 00001.
+			// Only base names made wholly of digits count: "00012.png" gives 12, while "cap1.png",
+			// ".png" and a number too large for an int are skipped. When nothing qualifies the
+			// result is 0, so the next file becomes 00001.
 			DirectoryInfo dir = new DirectoryInfo(path);
 			// ディレクトリ内のファイル情報を列挙
 			FileInfo[] files = dir.GetFiles();
@@ -47,8 +48,8 @@ namespace CaptureIe.File {
 				string fileName = fi.Name.Substring(0, fi.Name.Length - fi.Extension.Length);
 
 				// ファイル名と拡張子を除いた文字列に数値以外の文字が混ざっているかどうか調べる
-				if(!pattern.Match(fileName).Success) {
-					int fileNumber = int.Parse(fileName);
+				int fileNumber;
+				if(!pattern.Match(fileName).Success && int.TryParse(fileName, out fileNumber)) {
 					// これまでで最大だったら更新
 					if(maxFileName < fileNumber) {
 						maxFileName = fileNumber;
