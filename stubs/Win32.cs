@@ -186,8 +186,7 @@ namespace Win32 {
 
 		private static int ReleaseDC(IntPtr hWnd, IntPtr hDC) {
 			try {
-				Window window = Find(s_dcs, hDC);
-				return window != null && window == Find(s_windows, hWnd) && s_dcs.Remove(hDC.ToInt32()) ? 1 : 0;
+				return s_dcs.Remove(hDC.ToInt32()) ? 1 : 0;
 			} catch (Exception) {
 				return 0;
 			}

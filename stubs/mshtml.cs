@@ -2,7 +2,6 @@
 // page is a picture, and the document answers for it as IE answers for a page (the body's scroll and
 // client sizes, its scroll position). The 38 document events are declared for Browser to register
 // on; nothing here raises them, as there is no user input.
-using System.Collections;
 using System.Drawing;
 using System.IO;
 
@@ -178,7 +177,6 @@ namespace mshtml {
 	/// The page's body: its sizes and scroll position, as boxed ints.
 	/// </summary>
 	internal class HTMLBody : IHTMLElement {
-		private Hashtable m_attributes = new Hashtable();
 		private Size m_page;
 		internal Size View;
 		internal Point Scroll;
@@ -189,13 +187,12 @@ namespace mshtml {
 		}
 
 		public void setAttribute(string strAttributeName, object AttributeValue, int lFlags) {
-			// IE clamps the scroll position to 0 .. scroll size - client size.
+			// IE clamps the scroll position to 0 .. scroll size - client size. Other attributes,
+			// such as "scroll", change nothing that a picture shows.
 			if(strAttributeName == "scrollLeft") {
 				Scroll.X = Clamp((int)AttributeValue, m_page.Width - View.Width);
 			} else if(strAttributeName == "scrollTop") {
 				Scroll.Y = Clamp((int)AttributeValue, m_page.Height - View.Height);
-			} else {
-				m_attributes[strAttributeName] = AttributeValue;
 			}
 		}
 
@@ -208,7 +205,7 @@ namespace mshtml {
 				case "scrollLeft": return Scroll.X;
 				case "scrollTop": return Scroll.Y;
 			}
-			return m_attributes[strAttributeName];
+			return null;
 		}
 
 		private static int Clamp(int value, int max) {
