@@ -301,7 +301,7 @@ namespace CaptureIe.InternetExplorer {
 					sDC = GetDC(hwndChild);
 
 					// Copies the visible client area of the page window into view at its origin.
-					BitBlt(dc, 0, 0, clientWidth, clientHeight, sDC, 0, 0, 13369376);
+					BitBlt(dc, 0, 0, clientWidth, clientHeight, sDC, 0, 0, (int)CopyPixelOperation.SourceCopy);
 					ReleaseDC(hwndChild, sDC);
 					gScreen.ReleaseHdc(dc);
 					gScreen.Flush();
