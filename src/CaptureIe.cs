@@ -119,7 +119,7 @@ namespace CaptureIe
 
 			// A new FacadeBrowser is made on each click, so no flag or path carries over between
 			// clicks.
-			global::CaptureIe.InternetExplorer.FacadeBrowser browser = new global::CaptureIe.InternetExplorer.FacadeBrowser();
+			FacadeBrowser browser = new FacadeBrowser();
 			// The desktop path and "png" are passed but are only used when saving to a file.
 			browser.ClipbordFlag = true;
 			browser.CaptureAndSave(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop),
@@ -132,7 +132,7 @@ namespace CaptureIe
 		private void buttonFile_Click(object sender, System.EventArgs e) {
 			mshtml.IHTMLDocument2 doc = Explorer.Document as mshtml.IHTMLDocument2;
 
-			global::CaptureIe.InternetExplorer.FacadeBrowser browser = new global::CaptureIe.InternetExplorer.FacadeBrowser();
+			FacadeBrowser browser = new FacadeBrowser();
 			browser.ClipbordFlag = false;
 			// The capture is saved on the desktop as a PNG named with the timestamp, an underscore
 			// and the page title.

@@ -73,7 +73,7 @@ namespace CaptureIe.InternetExplorer {
 				m_browser.BeforeNavigate2 += new Browser.BeforeNavigate2EventHandler(browser_BeforeNavigate2);
 			}
 			// IE終了時は必ずキャプチャーを終了するイベントをセット
-			m_browser.OnQuit += new global::CaptureIe.InternetExplorer.Browser.OnQuitEventHandler(browser_OnQuit);
+			m_browser.OnQuit += new Browser.OnQuitEventHandler(browser_OnQuit);
 			m_browser.Attach();
 
 			m_outputPath = outputPath;
