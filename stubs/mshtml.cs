@@ -24,7 +24,6 @@ namespace mshtml {
 	/// The page shown in a browser.
 	/// </summary>
 	public interface IHTMLDocument2 {
-		string url { get; }
 		string title { get; set; }
 		IHTMLElement body { get; }
 	}
@@ -119,7 +118,6 @@ namespace mshtml {
 
 		public HTMLDocument(string path, Size view) {
 			Picture = new Bitmap(path);
-			url = new System.Uri(Path.GetFullPath(path)).AbsoluteUri;
 			// IE titles a picture with its file's name.
 			title = Path.GetFileName(path);
 			m_body = new HTMLBody(Picture.Size, view);
@@ -127,7 +125,6 @@ namespace mshtml {
 
 		internal Bitmap Picture;
 
-		public string url { get; private set; }
 		public string title { get; set; }
 		public IHTMLElement body { get { return m_body; } }
 

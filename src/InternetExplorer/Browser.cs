@@ -185,9 +185,6 @@ namespace CaptureIe.InternetExplorer {
 		/// 
 		/// ビットマップデータ
 		public Bitmap Capture(ref mshtml.IHTMLDocument2 myDoc) {
-			// ページのURLを取得
-			string url = myDoc.url;
-
 			// スクロールバーが存在するときに取得する余分なサイズ
 			int heightDelta = 0;
 			int widthDelta = 0;
@@ -350,12 +347,6 @@ namespace CaptureIe.InternetExplorer {
 				0,
 				width,
 				height );
-
-			DateTime now = DateTime.Now;
-
-			EncoderParameters ep = new EncoderParameters(1);
-			long qty = System.Convert.ToInt64(100);
-			ep.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, qty);
 
 			//装置の解放
 			gScreen.Dispose();
