@@ -31,7 +31,6 @@ namespace Win32 {
 	internal static class WindowSystem {
 		private const int GW_HWNDNEXT = 2;
 		private const int GW_CHILD = 5;
-		private const int SRCCOPY = 0xCC0020;
 
 		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
 		private delegate IntPtr GetWindowCallback(IntPtr hWnd, int uCmd);
@@ -209,7 +208,7 @@ namespace Win32 {
 			try {
 				Window window = Find(s_dcs, hdcSource);
 				mshtml.HTMLDocument document = window == null || window.Browser == null ? null : window.Browser.Document as mshtml.HTMLDocument;
-				if(document == null || rasterOp != SRCCOPY) {
+				if(document == null || rasterOp != (int)CopyPixelOperation.SourceCopy) {
 					return false;
 				}
 				mshtml.HTMLBody body = (mshtml.HTMLBody)document.body;
